@@ -78,13 +78,13 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx.Tests
 		}
 
 		[Fact]
-		public void BrokenXmlGivesNullFromFileAndThrowsFromStream()
+		public void BrokenXmlThrowsFromFileAndStream()
 		{
 			string file = TempFile();
 			File.WriteAllText(file, "<PnPClientIsoSettings><IsoStyleName>");
 			try
 			{
-				Assert.Null(PnPClientIsoSettings.FromXmlFile(file));
+				Assert.Throws<InvalidOperationException>(() => PnPClientIsoSettings.FromXmlFile(file));
 			}
 			finally
 			{
@@ -119,8 +119,15 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx.Tests
 
 			copy.IsoLDTable.WorksheetName = "Other";
 			copy.IsoCutbackElbows.Description = "Other";
+			copy.AddPath("Styles", "C:\\Other");
+			copy.ConnectionsTexts[0].Format = "Other";
+			copy.ConnectionsTexts[0].PropertyFields.Clear();
 			Assert.Equal("Lines", source.IsoLDTable.WorksheetName);
 			Assert.Equal("CB", source.IsoCutbackElbows.Description);
+			AssertSampleValues(source);
+
+			copy.CopyFrom(source);
+			AssertSampleValues(copy);
 		}
 
 		[Fact]

@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using System.Collections.Specialized;
+using System.Linq;
 
 namespace Autodesk.ProcessPower.PnP3dIsoDbx
 {
@@ -33,6 +34,13 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 			this.Format = string.Empty;
 			this.ShowCoordsName = string.Empty;
 			this.PropertyFields = new StringCollection();
+		}
+
+		public ConnectionText Clone()
+		{
+			ConnectionText copy = new ConnectionText { ShowCoordsName = this.ShowCoordsName, Format = this.Format };
+			copy.PropertyFields.AddRange(this.PropertyFields.Cast<string>().ToArray());
+			return copy;
 		}
 		
 	}

@@ -252,6 +252,7 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 					return;
 				PnPIsoPath[] list = (PnPIsoPath[])value;
 				m_isoPaths.Clear();
+				m_nameToPathHashTable.Clear();
 				foreach (PnPIsoPath pp in list)
 					m_isoPaths.Add(pp);
 				Modified = true;
@@ -467,6 +468,7 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 			{
 
 				reader.Close();
+				throw;
 			}
 			reader.Close();
 			return presprefs;
@@ -513,10 +515,10 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 			UseFourDigitYearFormat = src.UseFourDigitYearFormat;
 			DisplaySupport = src.DisplaySupport;
 			CutList = src.CutList;
-			ConnectionsTexts.AddRange(src.ConnectionsTexts);
+			ConnectionsTexts = src.ConnectionsTexts?.Select(x => x.Clone()).ToList();
 			DateFormat = src.DateFormat;
 			IsoSamplePcfPath = src.IsoSamplePcfPath;
-			m_isoPaths.AddRange(src.m_isoPaths);
+			IsoPaths = src.IsoPaths.Select(x => new PnPIsoPath(x.PathName, x.PathValue)).ToArray();
 			this.IsoLDTable = src.IsoLDTable?.Clone();
 			this.IsoLDS = src.IsoLDS?.Clone();
 			this.IsoCutbackElbows = src.IsoCutbackElbows?.Clone();
