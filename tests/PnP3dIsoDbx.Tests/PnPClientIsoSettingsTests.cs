@@ -122,8 +122,6 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx.Tests
 			copy.AddPath("Styles", "C:\\Other");
 			copy.ConnectionsTexts[0].Format = "Other";
 			copy.ConnectionsTexts[0].PropertyFields.Clear();
-			Assert.Equal("Lines", source.IsoLDTable.WorksheetName);
-			Assert.Equal("CB", source.IsoCutbackElbows.Description);
 			AssertSampleValues(source);
 
 			copy.CopyFrom(source);
