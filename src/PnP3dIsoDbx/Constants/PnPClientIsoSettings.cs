@@ -41,7 +41,7 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 
 		private string m_PCFsOutputDirectory = string.Empty;
 
-		private string m_OrStatusExisting = string.Empty;
+		private string m_CustomExistingStatus = string.Empty;
 
 		private bool m_FourDigitYearFormat = false;
 
@@ -153,14 +153,14 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 
 		public string CustomExistingStatus
 		{
-			get => m_OrStatusExisting;
+			get => m_CustomExistingStatus;
 
 			set
 			{
-				if (m_OrStatusExisting != value)
+				if (m_CustomExistingStatus != value)
 				{
 					Modified = true;
-					m_OrStatusExisting = value;
+					m_CustomExistingStatus = value;
 				}
 			}
 		}
@@ -457,12 +457,12 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 		public static PnPClientIsoSettings FromXmlFile(string filename)
 		{
 			StreamReader reader = new StreamReader(filename);
-			PnPClientIsoSettings presprefs = null;
+			PnPClientIsoSettings prefs = null;
 
 			try
 			{
-				presprefs = FromXmlStreamReader(reader);
-				presprefs.ClearModified();
+				prefs = FromXmlStreamReader(reader);
+				prefs.ClearModified();
 			}
 			catch (Exception)
 			{
@@ -471,7 +471,7 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 				throw;
 			}
 			reader.Close();
-			return presprefs;
+			return prefs;
 
 		}
 

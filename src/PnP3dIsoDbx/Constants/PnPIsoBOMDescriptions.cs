@@ -14,7 +14,7 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 	{
 		#region Variables
 
-		private BOMLongDescriptionType  m_strDescriptionType;
+		private BOMLongDescriptionType  m_descriptionType;
 
 		#endregion
 
@@ -33,14 +33,14 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 		[XmlAttribute("DescriptionType")]
 		public BOMLongDescriptionType DescriptionType
 		{
-			get => m_strDescriptionType;
+			get => m_descriptionType;
 
 			set
 			{
-				if (m_strDescriptionType != value)
+				if (m_descriptionType != value)
 				{
 					Modified = true;
-					m_strDescriptionType = value;
+					m_descriptionType = value;
 				}
 			}
 		}
