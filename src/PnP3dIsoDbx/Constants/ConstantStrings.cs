@@ -10,7 +10,7 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 		}
 		public static string PreviewSamplePCF
 		{
-			get => $"SampleIsoPreview.pcf";
+			get => "SampleIsoPreview.pcf";
 		}
 		public static string DefaultStyleFilesLocation
 		{

@@ -244,16 +244,15 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 					return null;
 				PnPIsoPath[] array = new PnPIsoPath[m_isoPaths.Count];
 				m_isoPaths.CopyTo(array);
-				return (array);
+				return array;
 			}
 			set
 			{
 				if (value == null)
 					return;
-				PnPIsoPath[] list = (PnPIsoPath[])value;
 				m_isoPaths.Clear();
 				m_nameToPathHashTable.Clear();
-				foreach (PnPIsoPath pp in list)
+				foreach (PnPIsoPath pp in value)
 					m_isoPaths.Add(pp);
 				Modified = true;
 			}
@@ -388,9 +387,7 @@ namespace Autodesk.ProcessPower.PnP3dIsoDbx
 
 		public void SetLDT(bool Use, string WSName, string HeaderRow, string LNColumn)
 		{
-			PnPIsoLDTableParameters param =
-				new PnPIsoLDTableParameters(Use, WSName, HeaderRow, LNColumn);
-			m_isoLDT = param;
+			m_isoLDT = new PnPIsoLDTableParameters(Use, WSName, HeaderRow, LNColumn);
 			Modified = true;
 		}
 
